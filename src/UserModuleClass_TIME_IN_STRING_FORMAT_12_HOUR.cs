@@ -22,9 +22,9 @@ namespace UserModule_TIME_IN_STRING_FORMAT_12_HOUR
             { 
             
             __context__.SourceCodeLine = 30;
-            TIMEHOUR = (ushort) ( Functions.GetHourNum() ) ; 
+            TIMEHOUR = (ushort) ( Functions.Atoi( TEMP__DOLLAR__ ) ) ; 
             __context__.SourceCodeLine = 31;
-            TIMEMIN = (ushort) ( Functions.GetMinutesNum() ) ; 
+            TIMEMIN = (ushort) ( Functions.Atoi( Functions.Right( TEMP__DOLLAR__ ,  (int) ( 2 ) ) ) ) ; 
             __context__.SourceCodeLine = 32;
             // Atoi reads the leading digits of the five-character text and stops at the colon, so
             // HOUR gets the hour from the same reading the change test used.

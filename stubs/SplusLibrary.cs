@@ -18,8 +18,6 @@ namespace Crestron.Logos.SplusLibrary
         static DateTime Now() { return DateTime.Now + m_ClockShift; }
 
         public static string Time() { return Now().ToString( "HH:mm:ss" ); }
-        public static int GetHourNum() { return Now().Hour; }
-        public static int GetMinutesNum() { return Now().Minute; }
 
         public static int Atoi( string source )
         {
@@ -34,6 +32,11 @@ namespace Crestron.Logos.SplusLibrary
         public static string Left( string source, int length )
         {
             return source.Substring( 0, Math.Min( length, source.Length ) );
+        }
+
+        public static string Right( string source, int length )
+        {
+            return source.Substring( source.Length - Math.Min( length, source.Length ) );
         }
 
         public static int BoolToInt( bool value ) { return value ? 1 : 0; }
